@@ -36,7 +36,6 @@ namespace UnityEngine
 
 	public class Input
 	{
-		// Axis and button values by name, as the player sets them.
 		public static Dictionary<string, float> values = new Dictionary<string, float>();
 
 		public static float GetAxis(string name) => values.GetValueOrDefault(name);
@@ -45,7 +44,6 @@ namespace UnityEngine
 
 	public class GUI
 	{
-		// The label of the button that the player clicks in this frame.
 		public static string clicked;
 
 		public static void Box(Rect position, string text)
@@ -61,12 +59,12 @@ namespace UnityEngine
 		// Degrees about the vertical axis.
 		float heading;
 
-		public virtual void Rotate(float x, float y, float z)
+		public void Rotate(float x, float y, float z)
 		{
 			heading += y;
 		}
 
-		public virtual Vector3 TransformDirection(Vector3 v)
+		public Vector3 TransformDirection(Vector3 v)
 		{
 			double a = heading*Math.PI/180;
 			return new Vector3((float) (v.x*Math.Cos(a) + v.z*Math.Sin(a)), v.y, (float) (v.z*Math.Cos(a) - v.x*Math.Sin(a)));
@@ -126,7 +124,7 @@ namespace UnityEngine
 		public bool isGrounded;
 
 		// Moves over a flat ground at y = 0.
-		public virtual void Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
 			isGrounded = p.y <= 0;
