@@ -58,6 +58,12 @@ public class ChariScript : MonoBehaviour
 		vertical *= friction;
 	}
 
+	public virtual void Restart()
+	{
+		transform.position = start_position;
+		vertical = 0;
+	}
+
 	public virtual void Main()
 	{
 	}

@@ -65,7 +65,26 @@ public class Tests
 		Assert.Equal(0, Car().y);
 	}
 
+	[Fact]
+	public void ResetBringsTheCarBackAndStopsIt()
+	{
+		Drive("high");
+		Input.values["Vertical"] = 0;
+		Player.Frame("Reset");
+		Player.Run(10);
+		Assert.Equal(Vector3.zero, Car());
+	}
+
 	static Vector3 Car() => Player.chari.transform.position;
+
+	static float Drive(string speed)
+	{
+		Player.Load();
+		Player.Frame(speed);
+		Input.values["Vertical"] = 1;
+		Player.Run(100);
+		return Car().z;
+	}
 
 	// Runs frames, then the forward distance of one more.
 	static float Step(int frames)
