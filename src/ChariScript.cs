@@ -50,7 +50,7 @@ public class ChariScript : MonoBehaviour
 		// Caps reverse speed at 1.5, while forward speed is capped at maxSpeed.
 		if (!(vertical >= -1.5f))
 		    vertical = -1.5f;
-		moveDirection = new Vector3(0, horizonal, vertical);
+		moveDirection = new Vector3(0, horizonal, vertical*other.speed);
 		moveDirection = transform.TransformDirection(moveDirection);
 		controller.Move(moveDirection*Time.deltaTime);
 		// Friction is applied per frame, not per second, so coasting slows faster at higher frame

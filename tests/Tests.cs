@@ -38,9 +38,9 @@ public class Tests
 		Player.Run(10);
 		Input.values["Horizontal"] = 0;
 		Input.values["Vertical"] = 1;
-		Assert.Equal(5f/60, Step(100), 4);
+		Assert.Equal(5*0.8f/60, Step(100), 4);
 		Input.values["Vertical"] = -1;
-		Assert.Equal(-1.5f/60, Step(300), 4);
+		Assert.Equal(-1.5f*0.8f/60, Step(300), 4);
 		Assert.Equal(0, Car().x);
 		Input.values["Horizontal"] = 1;
 		Player.Run(10);
@@ -73,6 +73,12 @@ public class Tests
 		Player.Frame("Reset");
 		Player.Run(10);
 		Assert.Equal(Vector3.zero, Car());
+	}
+
+	[Fact]
+	public void SpeedButtonsScaleTheDistance()
+	{
+		Assert.Equal(2/0.3f, Drive("kamikaze")/Drive("slow"), 4);
 	}
 
 	static Vector3 Car() => Player.chari.transform.position;
