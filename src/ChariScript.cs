@@ -12,8 +12,8 @@ public class ChariScript : MonoBehaviour
 	public float rotationSpeed = 8.0f;
 	public float jumpSpeed = 50.0f;
 	public float gravity = 1.0f;
-	private float vertical;
-	private float horizonal;
+	private float forwardSpeed;
+	private float verticalSpeed;
 	private bool isControllable = true;
 	private CharacterController controller;
 	private Vector3 moveDirection = Vector3.zero;
@@ -28,40 +28,40 @@ public class ChariScript : MonoBehaviour
 	{
 		if (controller.isGrounded)
 		{
-			horizonal = 0;
-			vertical += Input.GetAxis("Vertical")*accel;
-			if (!(vertical <= maxSpeed))
-			    vertical = maxSpeed;
+			verticalSpeed = 0;
+			forwardSpeed += Input.GetAxis("Vertical")*accel;
+			if (!(forwardSpeed <= maxSpeed))
+			    forwardSpeed = maxSpeed;
 			float turn = Input.GetAxis("Horizontal");
 			// Below a forward speed of 3, steering is scaled down in proportion, so a car at 1.5
 			// turns at half rate, a stopped car cannot turn, and reversing flips the steering
 			// direction.
-			if (!(vertical >= 3))
-			    turn *= vertical / 3;
+			if (!(forwardSpeed >= 3))
+			    turn *= forwardSpeed / 3;
 			controller.transform.Rotate(0, turn, 0);
 			if (Input.GetButton("Jump"))
 			{
-				horizonal = jumpSpeed;
+				verticalSpeed = jumpSpeed;
 			}
 		}
 		// Gravity is subtracted every frame and only reset on the ground, so the fall speed keeps
 		// growing while airborne.
-		horizonal -= gravity;
+		verticalSpeed -= gravity;
 		// Caps reverse speed at 1.5, while forward speed is capped at maxSpeed.
-		if (!(vertical >= -1.5f))
-		    vertical = -1.5f;
-		moveDirection = new Vector3(0, horizonal, vertical*other.speed);
+		if (!(forwardSpeed >= -1.5f))
+		    forwardSpeed = -1.5f;
+		moveDirection = new Vector3(0, verticalSpeed, forwardSpeed*other.speed);
 		moveDirection = transform.TransformDirection(moveDirection);
 		controller.Move(moveDirection*Time.deltaTime);
 		// Friction is applied per frame, not per second, so coasting slows faster at higher frame
 		// rates.
-		vertical *= friction;
+		forwardSpeed *= friction;
 	}
 
 	public virtual void Restart()
 	{
 		transform.position = start_position;
-		vertical = 0;
+		forwardSpeed = 0;
 	}
 
 	public virtual void Main()
