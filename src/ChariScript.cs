@@ -30,13 +30,13 @@ public class ChariScript : MonoBehaviour
 		{
 			verticalSpeed = 0;
 			forwardSpeed += Input.GetAxis("Vertical")*accel;
-			if (!(forwardSpeed <= maxSpeed))
+			if (forwardSpeed > maxSpeed)
 			    forwardSpeed = maxSpeed;
 			float turn = Input.GetAxis("Horizontal");
 			// Below a forward speed of 3, steering is scaled down in proportion, so a car at 1.5
 			// turns at half rate, a stopped car cannot turn, and reversing flips the steering
 			// direction.
-			if (!(forwardSpeed >= 3))
+			if (forwardSpeed < 3)
 			    turn *= forwardSpeed / 3;
 			controller.transform.Rotate(0, turn, 0);
 			if (Input.GetButton("Jump"))
@@ -48,7 +48,7 @@ public class ChariScript : MonoBehaviour
 		// growing while airborne.
 		verticalSpeed -= gravity;
 		// Caps reverse speed at 1.5, while forward speed is capped at maxSpeed.
-		if (!(forwardSpeed >= -1.5f))
+		if (forwardSpeed < -1.5f)
 		    forwardSpeed = -1.5f;
 		moveDirection = new Vector3(0, verticalSpeed, forwardSpeed*other.speed);
 		moveDirection = transform.TransformDirection(moveDirection);
