@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GUIScript : MonoBehaviour
@@ -77,7 +76,7 @@ public class GUIScript : MonoBehaviour
 		    speed = 2;
 		GUI.Box(new Rect(340,10,100,60), "wow crash!");
 		if (GUI.Button(new Rect(350,40,80,20), "Reset"))
-		    UnityRuntimeServices.Invoke(chari.GetComponent(typeof(ChariScript)), "Restart", new object[0], typeof(MonoBehaviour));
+		    ((ChariScript) chari.GetComponent(typeof(ChariScript))).Restart();
 	}
 
 	public virtual void Update()

@@ -134,11 +134,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-namespace UnityScript.Lang
-{
-	public class UnityRuntimeServices
-	{
-		public static object Invoke(object target, string name, object[] args, Type scriptBaseType) => target.GetType().GetMethod(name).Invoke(target, args);
-	}
-}
