@@ -63,8 +63,4 @@ public class ChariScript : MonoBehaviour
 		transform.position = start_position;
 		forwardSpeed = 0;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

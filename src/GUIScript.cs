@@ -98,8 +98,4 @@ public class GUIScript : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
